@@ -26,7 +26,7 @@ public class OrderSlipScript : MonoBehaviour {
 	int  orderType;
 	
 	public virtual void OnMouseOver () {
-		if ( Input.GetMouseButtonDown(0) && GameScript.selectedMeatType != string.Empty ) {
+		if ( Input.GetMouseButtonDown(0) && GameScript.selectedMeatType != "None" ) {
 			GameScript.selectedOrderType = orderType;
 			orderStatus = "Unset Order";
 			activeOrder = false;

@@ -51,7 +51,7 @@ public class PaddyScript : MonoBehaviour {
 		if ( currentMeatSelected ) spatula.SetActive( true);
 		else spatula.SetActive( false);	
 		if ( currentMeatSelected && GameScript.selectedMeatType == "Remove" || (GameScript.gameStatus == "Instructions" || GameScript.gameStatus == "Game Over") ) {
-			GameScript.selectedMeatType = string.Empty;
+			GameScript.selectedMeatType = "None";
 			GameScript.itemsOnBbq--;
 			Destroy(gameObject);
 		}

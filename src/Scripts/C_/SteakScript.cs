@@ -56,7 +56,7 @@ public class SteakScript : MonoBehaviour {
 		if ( currentMeatSelected ) spatula.SetActive( true);
 		else spatula.SetActive( false);	
 		if ( currentMeatSelected && GameScript.selectedMeatType == "Remove" || (GameScript.gameStatus == "Instructions" || GameScript.gameStatus == "Game Over") ) {
-			GameScript.selectedMeatType = string.Empty;
+			GameScript.selectedMeatType = "None";
 			GameScript.itemsOnBbq--;
 			Destroy(gameObject);
 		}

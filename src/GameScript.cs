@@ -372,7 +372,7 @@ public class GameScript : MonoBehaviour {
                         Instantiate (popUpTextObject, new Vector3 (0, 0, -2), Quaternion.AngleAxis(0, Vector3.down));
                     }
 
-                } else if (selectedOrderType == 6) {	// ORDER 6					
+                } else if (selectedOrderType >= 6) {	// ORDERS 6 TO 8					
                     //Wrong order
                     score += 0;
                     combo = 0;

@@ -15,12 +15,12 @@ public class Host
     {
         Application.platform = platform;
         Engine.NewScene();
+        // the prefabs sit under an inactive object: not in the running scene, only copied by Instantiate
         GameObject prefabs = Make("Prefabs", null, 0, 0, false);
         GameObject popUp = Make("PopUpScore", prefabs, 0, 0, true);
         Add<PopUpScoreScript>(popUp).gameObjectText = popUp.AddComponent<TextMesh>();
 
-        GameObject gameObject = Make("Game", null, 0, 0, true);
-        GameScript game = Add<GameScript>(gameObject);
+        GameScript game = Add<GameScript>(Make("Game", null, 0, 0, true));
         game.GetComponent<AudioSource>().clip = new AudioClip("gasHiss", 1);
         game.gameSpeed = 2;
         game.popUpTextObject = popUp;

@@ -33,7 +33,6 @@ namespace UnityEngine
             if (playing)
                 Engine.Log(At(AudioSettings.dspTime) + gameObject.name + " stops " + clip.name);
             playing = false;
-            scheduledTime = -1;
         }
 
         public void PlayOneShot(AudioClip oneShot)

@@ -11,7 +11,7 @@ public class ScaleGuiScript : MonoBehaviour {
 	float  textX;
 	float  textY;
 	float  screenResolution;
-	float  guiHeightRatio = Screen.height * 0.001f;
+	float  guiHeightRatio;
 	void  Start () {
 		if ( gameObject.GetComponent<GUITexture>() ) {
 			pixelWidth = gameObject.GetComponent<GUITexture>().pixelInset.width;
@@ -29,6 +29,7 @@ public class ScaleGuiScript : MonoBehaviour {
 	
 	void  Update () {
 		if ( screenResolution != Screen.width * Screen.height ) {
+			guiHeightRatio = Screen.height * 0.001f;
 			if ( gameObject.GetComponent<GUITexture>() ) {
 				Rect inset = gameObject.GetComponent<GUITexture>().pixelInset;
 				inset.width = pixelWidth * guiHeightRatio;

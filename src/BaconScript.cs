@@ -81,17 +81,17 @@ public class BaconScript : MonoBehaviour {
 
             cookingTimer += Time.deltaTime;
 
-            if (!(cookingTimer > 2)) {
+            if (cookingTimer <= 2) {
                 GetComponent<Renderer>().material.mainTexture = raw;
                 meatValue = "Raw";
             }
 
-            if (!(cookingTimer <= 2) && !(cookingTimer >= 5)) {
+            if (cookingTimer > 2 && cookingTimer < 5) {
                 GetComponent<Renderer>().material.mainTexture = done;
                 meatValue = "Cooked";
             }
 
-            if (!(cookingTimer <= 5)) {
+            if (cookingTimer > 5) {
                 GetComponent<Renderer>().material.mainTexture = burnt;
                 meatValue = "Burnt";
             }

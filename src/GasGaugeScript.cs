@@ -17,7 +17,7 @@ public class GasGaugeScript : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		scale = gameObject.transform.localScale.x;
-		pulseSpeed *= 0.1f;;
+		pulseSpeed *= 0.1f;
 	}
 	
 	// Update is called once per frame

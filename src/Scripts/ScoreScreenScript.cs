@@ -17,8 +17,7 @@ public class ScoreScreenScript : MonoBehaviour {
 		scoreValue = GameScript.score;
 		highestCombo = GameScript.highestCombo;
 		subScoreText.text = scoreValue.ToString() + " + Highest Combo " + highestCombo.ToString();
-		int total = scoreValue + highestCombo;
-		totalScoreText.text = "Total: " + total.ToString();
+		totalScoreText.text = "Total: " + (scoreValue + highestCombo).ToString();
 		scoreLong = scoreValue + highestCombo;
 		if ( scoreValue < 100  ) messageText.text = "Oh come on, your not even trying!";
 		else if ( scoreValue < 250  ) messageText.text = "Well.. it's something..";

@@ -5,7 +5,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of shared/JOBS.md, driven as the player drives the start.
+// One test for each thing the game offers, driven as the player drives the start.
 public class JobTests : GameTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules the jobs rest on: scoring, the combo bonus and the score screen's ratings.
+// The rules the game rests on: scoring, the combo bonus and the score screen's ratings.
 public class RuleTests : GameTest
 {
     GameScript Serve(string food, string doneness, int order, int combo)
